@@ -1,0 +1,368 @@
+using System;
+using System.Drawing;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Xml;
+using System.IO;
+
+namespace Fast_Edit
+{
+    public partial class FrmList2 : Form
+    {
+        #region Dichiarazioni
+
+        private int iY = 0;
+        private int iLineaAttiva = 0;
+        private string sPercorso = "";
+        private string sFileAppunti = "";
+        private List<string> oList = new List<string>();
+        private XmlDocument oXmlDocument = new XmlDocument();
+        Fast_File oFast_File = new Fast_File();
+        Fast_Text oFast_Text = new Fast_Text();
+        private bool bTipAttivo = false;
+
+        private BufferedGraphicsContext context;
+        private BufferedGraphics grafx;
+
+        private byte bufferingMode;
+
+        #endregion
+
+        /// <summary>
+        /// Loads the saved list, puts the current clipboard text at the top if it is not already in
+        /// the list, and keeps at most 15 entries. A missing or unreadable file leaves only the
+        /// clipboard entry.
+        /// </summary>
+        public FrmList2()
+        {
+            InitializeComponent();
+            sPercorso = ((FormMain)Application.OpenForms[0]).sPathDate;
+            sFileAppunti = "Lista Copia.xml";
+            string sClipX = Clipboard.GetText();
+
+            try
+            {
+                // Setting XmlResolver to null stops the load from fetching external resources such
+                // as a DTD.
+                oXmlDocument.XmlResolver = null;
+                oXmlDocument.Load(sPercorso + "\\" + sFileAppunti);
+                XmlNodeList elemList = oXmlDocument.GetElementsByTagName("Stringa");
+
+                foreach (XmlElement ele in oXmlDocument.GetElementsByTagName("Stringa"))
+                {
+                    oList.Add(ele.InnerText);
+                }
+                if (sClipX != "" && !oList.Contains(sClipX))
+                {
+                    oList.Insert(0, sClipX);
+                }
+            }
+            catch
+            {
+                if (sClipX != "")
+                {
+                    oList.Insert(0, sClipX);
+                }
+            }
+
+
+            while (oList.Count > 15)
+            {
+                oList.RemoveAt(oList.Count - 1);
+            }
+
+            // Each row is 20 pixels high, so for example 15 entries give 300 pixels. An empty list
+            // gives a height of 0.
+            this.Height = ((oList.Count - 1) * 20) + 20;
+
+            this.Resize += new EventHandler(OnResize);
+            // The form draws itself from the buffer. The buffer must be allocated here, before
+            // Load calls DrawToBuffer.
+            this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint, true);
+            bufferingMode = 2;
+            context = BufferedGraphicsManager.Current;
+            context.MaximumBuffer = new Size(this.Width + 1, this.Height + 1);
+            grafx = context.Allocate(this.CreateGraphics(), new Rectangle(0, 0, this.Width, this.Height));
+            DrawToBuffer(grafx.Graphics);
+        }
+
+        private void FrmList_Load(object sender, EventArgs e)
+        {
+            DrawToBuffer(grafx.Graphics);
+            this.Refresh();
+            timer1.Start();
+        }
+
+        private void FrmList2_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            SalvaLista();
+        }
+
+        /// <summary>
+        /// Entering the form stops the 2.5 second auto-close timer, so the popup stays open while
+        /// it is in use.
+        /// </summary>
+        private void FrmList2_MouseEnter(object sender, EventArgs e)
+        {
+            timer1.Stop();
+            this.Focus();
+        }
+
+        #region Eventi
+
+        /// <summary>
+        /// Snaps the row to a multiple of 20; for example Y=47 gives row 2, highlighted from Y 40.
+        /// The tooltip shows the full text when the pointer is over the "+" mark of a multi-line
+        /// entry.
+        /// </summary>
+        private void FrmList_MouseMove(object sender, MouseEventArgs e)
+        {
+            iY = e.Y;
+            iLineaAttiva = iY / 20;
+            iY = iLineaAttiva * 20;
+            Ridisegna();
+
+            if (e.X > this.Width - 24 && e.X < this.Width - 8)
+            {
+                if (!bTipAttivo)
+                {
+                    bTipAttivo = true;
+                    ToolTip oTipToTip = new ToolTip();
+                    oTipToTip.InitialDelay = 50;
+                    oTipToTip.AutoPopDelay = 4000;
+                    oTipToTip.Show(oList[iLineaAttiva], this);
+                }
+            }
+            else bTipAttivo = false;
+        }
+
+        /// <summary>
+        /// Copies the highlighted entry back to the clipboard. iLineaAttiva comes from the last
+        /// mouse move, so below the last row it can point past the end of the list.
+        /// </summary>
+        private void FrmList_MouseClick(object sender, MouseEventArgs e)
+        {
+            switch (e.Button)
+            {
+                case MouseButtons.Left:
+                    string sTesto = oList[iLineaAttiva];
+                    Clipboard.SetText(sTesto);
+                    Close();
+                    break;
+                case MouseButtons.Right:
+                    break;
+            }
+        }
+
+        private void FrmList_MouseLeave(object sender, EventArgs e)
+        {
+            int iX = Cursor.Position.X;
+            int iY = Cursor.Position.Y;
+            if (iX > this.Location.X &&
+                iX < this.Location.X + this.Width &&
+                iY > this.Location.Y &&
+                iY < this.Location.Y + this.Height - 5)
+            {
+            }
+            else
+            {
+                Close();
+            }
+        }
+        #endregion
+
+        #region Ridisegna
+
+
+        /// <summary>
+        /// The buffer is tied to the size of the form, so it is freed and allocated again on every
+        /// resize.
+        /// </summary>
+        void OnResize(object sender, EventArgs e)
+        {
+            context.MaximumBuffer = new Size(this.Width + 1, this.Height + 1);
+            if (grafx != null)
+            {
+                grafx.Dispose();
+                grafx = null;
+            }
+
+            grafx = context.Allocate(this.CreateGraphics(), new Rectangle(0, 0, this.Width, this.Height));
+            DrawToBuffer(grafx.Graphics);
+            this.Refresh();
+        }
+        /// <summary>
+        /// Only the first line of each entry is drawn, and a "+" in a grey circle marks entries
+        /// with more lines. The background and highlight go to the buffer, while the text uses g;
+        /// both are the same surface here.
+        /// </summary>
+        private void DrawToBuffer(Graphics g)
+        {
+            grafx.Graphics.FillRectangle(Brushes.White, new Rectangle(1, 1, Width - 2, Height - 2));
+            grafx.Graphics.FillRectangle(Brushes.Moccasin , new Rectangle(5, iY + 1, Width -12, 18));
+
+            int iDistanzaDall_Alto = 0;
+            foreach (string s in oList)
+            {
+                g.DrawString(oFast_Text.EstraiFinoA(s, "\n"), new Font("Verdana", 10, System.Drawing.FontStyle.Regular), Brushes.Black, 10, 2 + iDistanzaDall_Alto);
+
+                if (s.Contains("\n"))
+                {
+                    g.FillEllipse(Brushes.LightGray, Width - 24, 2 + iDistanzaDall_Alto, 16, 16);
+                    g.DrawLine(new Pen(Brushes.Black,2), Width - 16, 6 + iDistanzaDall_Alto, Width - 16, 14 + iDistanzaDall_Alto);
+                    g.DrawLine(new Pen(Brushes.Black,2), Width - 20, 10 + iDistanzaDall_Alto, Width - 12, 10 + iDistanzaDall_Alto);
+                    
+
+                }
+
+                grafx.Graphics.DrawLine(new Pen(Brushes.DarkOrange)  , 5, 20 + iDistanzaDall_Alto, Width -8 , 20 + iDistanzaDall_Alto);
+                iDistanzaDall_Alto += 20;
+            }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            // Renders the contents of the buffer to the specified surface.
+            grafx.Render(e.Graphics);
+        }
+
+        /// <summary>
+        /// Setting the height can raise Resize, which reallocates grafx before it is drawn. Mode 2
+        /// paints straight to the window instead of waiting for a paint message.
+        /// </summary>
+        public void Ridisegna()
+        {
+            this.Height = ((oList.Count - 1) * 20) + 20;
+            DrawToBuffer(grafx.Graphics);
+
+            if (bufferingMode == 2)
+                grafx.Render(Graphics.FromHwnd(this.Handle));
+            else
+                this.Refresh();
+        }
+        #endregion
+
+        #region Salva Lista
+
+        /// <summary>
+        /// Overwrites the list file. If the folder is missing it is created but nothing is saved
+        /// during this call.
+        /// </summary>
+        private void SalvaLista()
+        {
+            if (Directory.Exists(sPercorso))
+            {
+                XmlWriterSettings oSettings = new XmlWriterSettings();
+                oSettings.Indent = true;
+                oSettings.NewLineOnAttributes = true;
+                XmlWriter oXmlWriter = XmlWriter.Create(sPercorso + "\\" + sFileAppunti, oSettings);
+
+                oXmlWriter.WriteStartDocument();
+                oXmlWriter.WriteStartElement("Appunti");
+                foreach (string s in oList)
+                {
+                    oXmlWriter.WriteElementString("Stringa", s);
+                }
+                oXmlWriter.WriteEndElement();
+                oXmlWriter.WriteEndDocument();
+                oXmlWriter.Flush();
+                oXmlWriter.Close();
+
+            }
+            else
+            {
+                MessageBox.Show("Il file non è stato trovato!");
+                DirectoryInfo di = Directory.CreateDirectory(sPercorso);
+
+            }
+
+        }
+
+        private void SalvaLista(string sPercorso, string sFileAppunti)
+        {
+            if (Directory.Exists(sPercorso))
+            {
+                XmlWriterSettings oSettings = new XmlWriterSettings();
+                oSettings.Indent = true;
+                oSettings.NewLineOnAttributes = true;
+                XmlWriter oXmlWriter = XmlWriter.Create(sPercorso + "\\" + sFileAppunti, oSettings);
+
+                oXmlWriter.WriteStartDocument();
+                oXmlWriter.WriteStartElement("Appunti");
+                foreach (string s in oList)
+                {
+                    oXmlWriter.WriteElementString("Stringa", s);
+                }
+                oXmlWriter.WriteEndElement();
+                oXmlWriter.WriteEndDocument();
+                oXmlWriter.Flush();
+                oXmlWriter.Close();
+
+            }
+            else
+            {
+                MessageBox.Show("Il file non è stato trovato!");
+                DirectoryInfo di = Directory.CreateDirectory(sPercorso);
+            }
+
+        }
+        #endregion
+
+        /// <summary>
+        /// Saves to the chosen file through EstraiPach_NomeFile and closes; the default list file
+        /// is then saved again from FormClosed.
+        /// </summary>
+        private void salvaConNomeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog ofd = new SaveFileDialog();
+            ofd.InitialDirectory = sPercorso;
+            ofd.Filter = "Files XML (*.xml)|*.xml";
+            if (ofd.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+            {
+                SalvaLista(oFast_Text.EstraiPach_NomeFile(ofd.FileName)[0], oFast_Text.EstraiPach_NomeFile(ofd.FileName)[1]);
+                Close();
+            }
+        }
+
+        /// <summary>
+        /// The last entry is never fully removed; it is replaced by a single space so the list
+        /// keeps one row and the height stays positive.
+        /// </summary>
+        private void eliminaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (oList.Count == 1)
+            {
+                oList.Add(" ");
+                oList.RemoveAt(0);
+                SalvaLista();
+                Ridisegna();
+            }
+            else
+            {
+                if (iLineaAttiva < 0)
+                {
+                }
+                else
+                {
+                    oList.RemoveAt(iLineaAttiva);
+                    SalvaLista();
+                    Ridisegna();
+                }
+            }
+        }
+
+        private void contextMenuStrip1_MouseLeave(object sender, EventArgs e)
+        {
+            contextMenuStrip1.Close();
+        }
+
+        /// <summary>
+        /// Closes the popup after 2.5 seconds unless the mouse has entered it first.
+        /// </summary>
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+    }
+}
