@@ -47,7 +47,7 @@ namespace Fast_Edit
         public string[] EstraiPach_NomeFile(string str)
         {
             str = RibaltaStringa(str);
-            indice = str.IndexOf("\\");
+            indice = str.IndexOf(System.IO.Path.DirectorySeparatorChar);
             if (indice > 0)
             {
                 NomeFile = str.Substring(0, indice);
