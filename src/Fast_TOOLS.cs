@@ -111,6 +111,17 @@ namespace Fast_Edit {
             else listView.View = View.List;
         }
 
+        // esegue la voce del menu che ha questi tasti come ShortcutKeys
+        public bool EseguiScorciatoia(ContextMenuStrip cMS_Menu, Keys kTasti) {
+            foreach (ToolStripMenuItem oVoce in cMS_Menu.Items) {
+                if (oVoce.ShortcutKeys == kTasti) {
+                    oVoce.PerformClick();
+                    return true;
+                }
+            }
+            return false;
+        }
+
         public void PopolaListViewDaListaFiles(ListView listView, List<string> ListaFiles, string TipoFile) {
             listView.Clear();
             foreach (string sFile in ListaFiles) {

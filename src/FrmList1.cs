@@ -37,6 +37,7 @@ namespace Fast_Edit {
         System.Xml.XmlDocument oXmlDocument = new System.Xml.XmlDocument();
         Fast_File              oFast_File = new Fast_File();
         Fast_Text              oFast_Text = new Fast_Text();
+        Fast_TOOLS             oFast_TOOLS = new Fast_TOOLS();
 
         bool      bTipAttivo = false;
         bool      bSHIFT = false;
@@ -230,6 +231,11 @@ namespace Fast_Edit {
        if (bCTRL && e.KeyCode == Keys.Delete) {
        }
     
+    }
+
+    // Mono non registra le ShortcutKeys del menu contestuale: le passa qui
+    protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
+        return oFast_TOOLS.EseguiScorciatoia(contextMenuStrip1, keyData) || base.ProcessCmdKey(ref msg, keyData);
     }
 
     private void FrmList_KeyUp(object sender, KeyEventArgs e)

@@ -19,6 +19,7 @@ namespace Fast_Edit
         private XmlDocument oXmlDocument = new XmlDocument();
         Fast_File oFast_File = new Fast_File();
         Fast_Text oFast_Text = new Fast_Text();
+        Fast_TOOLS oFast_TOOLS = new Fast_TOOLS();
         private bool bTipAttivo = false;
 
         private BufferedGraphicsContext context;
@@ -349,6 +350,12 @@ namespace Fast_Edit
                     Ridisegna();
                 }
             }
+        }
+
+        // Mono non registra le ShortcutKeys del menu contestuale: le passa qui
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            return oFast_TOOLS.EseguiScorciatoia(contextMenuStrip1, keyData) || base.ProcessCmdKey(ref msg, keyData);
         }
 
         private void contextMenuStrip1_MouseLeave(object sender, EventArgs e)
