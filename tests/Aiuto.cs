@@ -67,7 +67,7 @@ namespace Fast_Edit.Tests
         public static T Apri<T>(T oForm) where T : Form
         {
             oForm.Show();
-            typeof(Control).GetMethod("OnMouseEnter", Tutti).Invoke(oForm, new object[] { EventArgs.Empty });
+            Evento(oForm, "MouseEnter", EventArgs.Empty);
             return oForm;
         }
 
@@ -81,16 +81,20 @@ namespace Fast_Edit.Tests
             ((ToolStripItem)Campo(oForm, sVoce)).PerformClick();
         }
 
-        // eventi del mouse come li manda il sistema, attraverso OnMouseMove, OnMouseDown, ...
+        // eventi come li manda il sistema, attraverso OnMouseMove, OnMouseDown, OnKeyDown, ...
+        static void Evento(Control oControl, string sEvento, EventArgs e)
+        {
+            typeof(Control).GetMethod("On" + sEvento, Tutti).Invoke(oControl, new object[] { e });
+        }
+
         public static void Mouse(Control oControl, string sEvento, int iX, int iY, MouseButtons oTasto = MouseButtons.None)
         {
-            typeof(Control).GetMethod("On" + sEvento, Tutti)
-                .Invoke(oControl, new object[] { new MouseEventArgs(oTasto, 1, iX, iY, 0) });
+            Evento(oControl, sEvento, new MouseEventArgs(oTasto, 1, iX, iY, 0));
         }
 
         public static void Tasto(Control oControl, string sEvento, Keys kTasto)
         {
-            typeof(Control).GetMethod("On" + sEvento, Tutti).Invoke(oControl, new object[] { new KeyEventArgs(kTasto) });
+            Evento(oControl, sEvento, new KeyEventArgs(kTasto));
         }
 
         // fa girare i messaggi per iMillisecondi

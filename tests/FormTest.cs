@@ -43,9 +43,7 @@ namespace Fast_Edit.Tests
             Assert.Equal(3 * 20 - 20 + 22, oLista.Height);
             Aiuto.Attendi(2700);
             Assert.True(oLista.Visible);
-            Aiuto.Mouse(oLista, "MouseMove", 100, 47);
-            Aiuto.Mouse(oLista, "MouseDown", 100, 47, MouseButtons.Left);
-            Aiuto.Mouse(oLista, "MouseUp", 100, 47, MouseButtons.Left);
+            Clicca(oLista, 47);
             Assert.Equal("tre", Clipboard.GetText());
             Assert.True(oLista.IsDisposed);
         }
