@@ -132,7 +132,6 @@ namespace Fast_Edit {
             this.ContextMenuStrip = this.contextMenuStrip1;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "FrmList1";
-            this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.Text = "FrmList";
             this.TopMost = true;

@@ -40,7 +40,7 @@ namespace Fast_Edit.Tests
         {
             Aiuto.ApriFormMain(Aiuto.NuovaCartella("uno", "due", "tre"));
             FrmList1 oLista = Aiuto.Apri(new FrmList1());
-            Assert.Equal(3 * 20 - 20 + 22, oLista.Height);
+            Assert.Equal(3 * 20 - 20 + 22, oLista.ClientSize.Height);
             Aiuto.Attendi(2700);
             Assert.True(oLista.Visible);
             Clicca(oLista, 47);
@@ -51,11 +51,17 @@ namespace Fast_Edit.Tests
         [Fact]
         public void J2_FileMancanteAvvisaEMostraUnaListaVuota()
         {
-            Aiuto.ApriFormMain(Aiuto.NuovaCartella());
+            FormMain oMain = Aiuto.ApriFormMain(Aiuto.NuovaCartella());
+            oMain.sFile = "mancante.xml";
             string sAvviso = null;
             Aiuto.QuandoAperto("MessageBoxForm", f => { sAvviso = (string)Aiuto.Campo(f, "msgbox_text"); f.Close(); });
-            FrmList1 oLista = new FrmList1();
+            ((Button)Aiuto.Campo(oMain, "button1")).PerformClick();
             Assert.Equal("Il file non è stato trovato!", sAvviso);
+            FrmList1 oLista = Application.OpenForms.OfType<FrmList1>().Single();
+            // il programma continua, con il popup aperto e vuoto
+            Aiuto.Attendi(500);
+            Assert.False(oMain.IsDisposed);
+            Assert.True(oLista.Visible);
             Assert.Empty(Aiuto.Righe(oLista));
         }
 
@@ -197,6 +203,14 @@ namespace Fast_Edit.Tests
         public void J11_ListaCopiaMetteInCimaGliAppuntiESalvaAllaChiusura()
         {
             string sCartella = Aiuto.NuovaCartella();
+            // appunti vuoti e nessuna lista: il popup si apre vuoto
+            Clipboard.Clear();
+            FormMain oMain = Aiuto.ApriFormMain(sCartella);
+            ((Button)Aiuto.Campo(oMain, "button2")).PerformClick();
+            Aiuto.Attendi(500);
+            Assert.False(oMain.IsDisposed);
+            Assert.Empty(Aiuto.Righe(Application.OpenForms.OfType<FrmList2>().Single(f => f.Visible)));
+
             string[] aRighe = Enumerable.Range(1, 15).Select(i => "r" + i).ToArray();
             Aiuto.ScriviLista(sCartella, "Lista Copia.xml", aRighe);
             Aiuto.ApriFormMain(sCartella);
