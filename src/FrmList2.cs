@@ -131,7 +131,8 @@ namespace Fast_Edit
                     ToolTip oTipToTip = new ToolTip();
                     oTipToTip.InitialDelay = 50;
                     oTipToTip.AutoPopDelay = 4000;
-                    oTipToTip.Show(oList[iLineaAttiva], this);
+                    // Mono apre il tip sotto il puntatore, che lo chiude subito: va appena più in basso
+                    oTipToTip.Show(oList[iLineaAttiva], this, e.X, e.Y + 20, oTipToTip.AutoPopDelay);
                 }
             }
             else bTipAttivo = false;
