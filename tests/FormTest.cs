@@ -211,9 +211,9 @@ namespace Fast_Edit.Tests
             Assert.False(oMain.IsDisposed);
             Assert.Empty(Aiuto.Righe(Application.OpenForms.OfType<FrmList2>().Single(f => f.Visible)));
 
+            Aiuto.ApriFormMain(sCartella);
             string[] aRighe = Enumerable.Range(1, 15).Select(i => "r" + i).ToArray();
             Aiuto.ScriviLista(sCartella, "Lista Copia.xml", aRighe);
-            Aiuto.ApriFormMain(sCartella);
             Clipboard.SetText("nuovo\nsu due righe");
             FrmList2 oLista = new FrmList2();
             oLista.Show();
