@@ -39,8 +39,11 @@ namespace Fast_Edit
             // each way: diameter 20 at (0,0) gives centre (10,10) and a cross 12 px wide.
             dX += (dDiametro / 2);
             dY += (dDiametro / 2);
-            oGraphics.DrawLine(new Pen(Color.Black, 2), dX - (((dDiametro / 10) * 3)), dY, dX + (((dDiametro / 10) * 3)), dY);
-            oGraphics.DrawLine(new Pen(Color.Black, 2), dX, dY - (((dDiametro / 10) * 3)), dX, dY + (((dDiametro / 10) * 3)));
+            using (Pen oPen = new Pen(Color.Black, 2))
+            {
+                oGraphics.DrawLine(oPen, dX - (((dDiametro / 10) * 3)), dY, dX + (((dDiametro / 10) * 3)), dY);
+                oGraphics.DrawLine(oPen, dX, dY - (((dDiametro / 10) * 3)), dX, dY + (((dDiametro / 10) * 3)));
+            }
         }
 
         //Stampa la lista di stringhe

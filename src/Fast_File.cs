@@ -95,7 +95,7 @@ namespace Fast_Edit
 
             //--------------------------------------
             DirectoryInfo di = new DirectoryInfo(PercorsoCartella);
-            while (di.Exists)
+            if (di.Exists)
             {
                 while (Directory.Exists(PercorsoCartella + Path))
                 {
@@ -262,8 +262,8 @@ namespace Fast_Edit
         }
 
         /// <summary>
-        /// Writes each string as one line and overwrites the file. Write errors are swallowed, and
-        /// the return value is always the fixed text "sTesto", whatever happens.
+        /// Writes each string as one line and overwrites the file. It returns the fixed text
+        /// "sTesto", or "Scrittura fallita!" on failure.
         /// </summary>
         public string ScriviFileTXT(List<string> sTesto, string sPercorsoFile, string NomeFile)
         {
@@ -280,6 +280,7 @@ namespace Fast_Edit
             }
             catch
             {
+                return "Scrittura fallita!";
             }
             return "sTesto";
         }

@@ -125,14 +125,13 @@ namespace Fast_Edit {
         public void PopolaListViewDaListaFiles(ListView listView, List<string> ListaFiles, string TipoFile) {
             listView.Clear();
             foreach (string sFile in ListaFiles) {
-                // "*.*" lists every file. Any other pattern has its first character removed before
-                // a substring test, so "*.xml" matches names that contain ".xml" anywhere, not
-                // just at the end.
+                // "*.*" lists every file. Any other pattern has its first character removed, so
+                // "*.xml" matches the names that end with ".xml".
                 if (TipoFile == "*.*") {
                     listView.Items.Add(sFile);
                 }
                 else {
-                    if (sFile.Contains(oFast_STR.RimuoviPrimoCh(TipoFile))) listView.Items.Add(sFile);
+                    if (sFile.EndsWith(oFast_STR.RimuoviPrimoCh(TipoFile))) listView.Items.Add(sFile);
                 }
             }
         }

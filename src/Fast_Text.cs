@@ -28,11 +28,12 @@ namespace Fast_Edit
         {
             // The path is reversed so IndexOf finds the last backslash. For "C:\cnc\p1.nc" the
             // reversed cut gives NomeFile "p1.nc" and PachDelFile "C:\cnc".
+            // Without a backslash the whole text is the file name and the folder is empty.
+            NomeFile = str;
+            PachDelFile = "";
             str = RibaltaStringa(str);
             indice = str.IndexOf("\\");
-            // A backslash at the end of the path (index 0 after reversing) or none at all leaves
-            // NomeFile and PachDelFile at their values from the previous call.
-            if (indice > 0)
+            if (indice >= 0)
             {
                 NomeFile = str.Substring(0, indice);
                 NomeFile = RibaltaStringa(NomeFile);
@@ -46,9 +47,11 @@ namespace Fast_Edit
         //Metodo di estrazione del "NomeFile" e del "Drive Pach separati".
         public string[] EstraiPach_NomeFile(string str)
         {
+            NomeFile = str;
+            PachDelFile = "";
             str = RibaltaStringa(str);
             indice = str.IndexOf(System.IO.Path.DirectorySeparatorChar);
-            if (indice > 0)
+            if (indice >= 0)
             {
                 NomeFile = str.Substring(0, indice);
                 NomeFile = RibaltaStringa(NomeFile);
@@ -83,12 +86,10 @@ namespace Fast_Edit
         //Funzione per la rimozione del primo "i" caratteri della stringa in ingresso.
         public string RimuoviPrimiXCh(string str, int i)
         {
-            // When i equals or exceeds the length the string is returned whole rather than
-            // emptied.
             if (str.Length > i)
                 stringa = str.Substring(i, str.Length - i);
             else
-                stringa = str;
+                stringa = "";
 
             return (stringa);
         }
@@ -224,10 +225,8 @@ namespace Fast_Edit
             int i1 = 0;
             int i2 = 0;
             i1 = str.IndexOf(str_A);
-            // If str_A is absent, i1 is -1 and this reads from index str_A.Length - 1, so the
-            // whole string is returned only after that substring succeeds; an empty str with a
-            // non-empty marker throws here.
-            string s = str.Substring(i1 + str_A.Length);
+            // If str_A is absent the whole string is returned.
+            string s = i1 >= 0 ? str.Substring(i1 + str_A.Length) : str;
             i2 = s.IndexOf(str_B) + i1 + str_A.Length;
             if (i1 >= 0 && s.IndexOf(str_B) >= 0)
             {

@@ -43,23 +43,23 @@ namespace Fast_Edit.Tests
             Assert.Equal(@"C:\cnc", o.PachDelFile);
             string sCartella = Path.Combine(Path.GetTempPath(), "liste");
             Assert.Equal(new[] { sCartella, "nuove.xml" }, o.EstraiPach_NomeFile(Path.Combine(sCartella, "nuove.xml")));
-            // senza separatore restano i valori della chiamata prima
-            Assert.Equal(new[] { sCartella, "nuove.xml" }, o.EstraiPach_NomeFile("solo.xml"));
+            // senza separatore c'è solo il nome, non quello della chiamata prima
+            Assert.Equal(new[] { "", "solo.xml" }, o.EstraiPach_NomeFile("solo.xml"));
         }
 
         [Fact]
         public void J15_RimuoviEstraiSostituisci()
         {
             Fast_Text o = new Fast_Text();
-            Assert.Equal(new[] { "bc", "", "c", "ab", "a ", "ab" }, new[] {
+            Assert.Equal(new[] { "bc", "", "c", "", "a ", "ab" }, new[] {
                 o.RimuoviPrimoCh("abc"), o.RimuoviPrimoCh(""), o.RimuoviPrimiXCh("abc", 2), o.RimuoviPrimiXCh("ab", 5),
                 o.RimuoviSpaziIniziali("  a "), o.RimuoviUltimoCh("abc") });
             Assert.Equal("G1 [ comm.=FERRO ] X:1", o.RimuoviCommentoFANUC("G1 [ comm.=FERRO : Cut=2.5 ] X:1"));
 
-            Assert.Equal(new[] { "a", ".b", "ab", "ab\ncd", "a;b", "5", "G01", "ab", "X[abY" }, new[] {
+            Assert.Equal(new[] { "a", ".b", "ab", "ab\ncd", "a;b", "5", "G01", "ab", "X[abY", "a" }, new[] {
                 o.EstraiFinoAlPunto("a.b.c"), o.EstraiFinoAlPunto(".b"), o.EstraiFinoA("ab\ncd", "\n"), o.EstraiFinoA("ab\ncd", "#"),
                 o.EstraiFinoAlsecondo("a;b;c", ";"), o.EstraiDopoA("G01 X5", "X"), o.EstraiDopoA("G01", "X"),
-                o.EstraiTraAeB("X[ab]Y", "[", "]"), o.EstraiTraAeB("X[abY", "[", "]") });
+                o.EstraiTraAeB("X[ab]Y", "[", "]"), o.EstraiTraAeB("X[abY", "[", "]"), o.EstraiTraAeB("a", "<b>", "</b>") });
 
             Assert.Equal("a..b..c", o.SostituisciAconB("a.b.c", ".", ".."));
             Assert.Equal("<a>nuovo</a>", o.SostituisciX_TraAeB("<a>vecchio</a>", "nuovo", "<a>", "</a>"));
@@ -128,6 +128,7 @@ namespace Fast_Edit.Tests
             Assert.Equal("Fallito!", o.EstraiTestoDaFile(sSotto, "manca.txt"));
             Assert.Null(o.LeggiFileTXT1(sSotto, "manca.txt"));
             Assert.Equal("", o.ScriviSuFile("x", sCartella + "\\manca", "d.txt"));
+            Assert.Equal("Scrittura fallita!", o.ScriviFileTXT(new List<string> { "x" }, sCartella + "\\manca", "e.txt"));
 
             Assert.True(o.FileCopiaIncolla("a.txt", sSotto, sCartella));
             Assert.Equal("uno\r\ndue", o.LeggiFileTXT(sCartella, "a.txt"));
@@ -227,7 +228,7 @@ namespace Fast_Edit.Tests
 
             List<string> oFiles = new List<string> { "a.xml", "b.txt", "c.xml.bak" };
             o.PopolaListViewDaListaFiles(oLista, oFiles, "*.xml");
-            Assert.Equal(new[] { "a.xml", "c.xml.bak" }, Testi(oLista.Items));
+            Assert.Equal(new[] { "a.xml" }, Testi(oLista.Items));
             o.PopolaListViewDaListaFiles(oLista, oFiles, "*.*");
             Assert.Equal(3, oLista.Items.Count);
         }
