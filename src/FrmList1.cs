@@ -78,7 +78,8 @@ namespace Fast_Edit {
         // surface; the +1 leaves a margin of one pixel.
         context.MaximumBuffer = new Size(
             this.Width + 1, this.Height + 1);
-        grafx = context.Allocate(this.CreateGraphics(),
+        using (Graphics oGraphics = this.CreateGraphics())
+            grafx = context.Allocate(oGraphics,
                    new Rectangle(0,0, this.Width, this.Height));
         // Draws once before Load, so grafx already holds a frame when the first OnPaint renders
         // it.
@@ -163,7 +164,8 @@ namespace Fast_Edit {
             case MouseButtons.Left:
             // The row is taken from iLineaAttiva set by the last MouseMove, so a click without a
             // prior move hits row 0. Selection is stored by text, so duplicate snippets are
-            // highlighted together.
+            // highlighted together. Below the last row (or in an empty list) nothing happens.
+            if (iLineaAttiva >= oList.Count) break;
             oListSelezionati.Add(oList[iLineaAttiva]);
             Ridisegna();
             break;
@@ -181,6 +183,7 @@ namespace Fast_Edit {
             // A plain click copies any text already gathered plus this row, then closes. With Ctrl
             // the row is added with a line feed, with Shift with a space. The running text goes on
             // the clipboard after each click and the form stays open.
+            if (iLineaAttiva >= oList.Count) break;
             if ((!bCTRL) && (!bSHIFT)) {
             string ssc =  sStringaPIU + oList[iLineaAttiva];
             System.Windows.Forms.Clipboard.SetText(ssc);
@@ -260,7 +263,8 @@ namespace Fast_Edit {
             grafx.Dispose();
             grafx = null;
         }
-        grafx = context.Allocate(this.CreateGraphics(),
+        using (Graphics oGraphics = this.CreateGraphics())
+            grafx = context.Allocate(oGraphics,
                       new Rectangle(0,0, this.Width, this.Height));
         count = 6;
         DrawToBuffer(grafx.Graphics);
@@ -283,16 +287,18 @@ namespace Fast_Edit {
        int i = 1; // numera le linee 
        foreach (string s in oList) {
         if(oListSelezionati.Contains(s)) {
-            oFont = new System.Drawing.Font("Verdanal", 11, System.Drawing.FontStyle.Bold);
+            oFont = new System.Drawing.Font("Verdana", 11, System.Drawing.FontStyle.Bold);
             oBrush = new System.Drawing.SolidBrush(System.Drawing.Color.DarkBlue);
         }
         else {
-            oFont = new System.Drawing.Font("Verdanal", 10, System.Drawing.FontStyle.Regular);
+            oFont = new System.Drawing.Font("Verdana", 10, System.Drawing.FontStyle.Regular);
             oBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
         }
        // Only the text up to the first line feed is drawn, so a multi-line snippet takes one row;
        // its full text is shown by the tip.
        g.DrawString(oFast_Text.EstraiFinoA(s, "\n"), oFont, oBrush, 22, 2 + iy);
+       oFont.Dispose();
+       oBrush.Dispose();
        
        // cambio del pallino a luce accesa se la stringa contiene LF/c 
        if (s.Contains("\n")) {
@@ -301,13 +307,16 @@ namespace Fast_Edit {
            oFast_Draw.FillCircle1(System.Drawing.Brushes.GreenYellow, iX + 5, 8 + iy, 12);
         }
        
-       g.DrawString(i.ToString(), new Font("Verdana", 6, FontStyle.Regular), Brushes.DarkCyan,  
+       using (Font oFontNumero = new Font("Verdana", 6, FontStyle.Regular))
+           g.DrawString(i.ToString(), oFontNumero, Brushes.DarkCyan,  
                         2, 1 + iy);
-       grafx.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Brushes.DarkTurquoise), 5, 20 + iy, this.Width - 8, 20 + iy); 
+       using (Pen oPen = new System.Drawing.Pen(System.Drawing.Brushes.DarkTurquoise))
+           grafx.Graphics.DrawLine(oPen, 5, 20 + iy, this.Width - 8, 20 + iy); 
         iy += 20;
         i++;
        } 
-       grafx.Graphics.DrawLine(new System.Drawing.Pen(System.Drawing.Brushes.DarkTurquoise), 18, 2, 18, this.Height - 2);
+       using (Pen oPen = new System.Drawing.Pen(System.Drawing.Brushes.DarkTurquoise))
+           grafx.Graphics.DrawLine(oPen, 18, 2, 18, this.Height - 2);
     }
 
     protected override void OnPaint(PaintEventArgs e) {
@@ -320,7 +329,8 @@ namespace Fast_Edit {
         // bufferingMode is always 2 here, so the buffer is pushed straight to the window rather
         // than waiting for a WM_PAINT.
         if (bufferingMode == 2)
-            grafx.Render(System.Drawing.Graphics.FromHwnd(this.Handle));
+            using (Graphics oGraphics = System.Drawing.Graphics.FromHwnd(this.Handle))
+                grafx.Render(oGraphics);
         else
             this.Refresh();
     }
@@ -331,26 +341,30 @@ namespace Fast_Edit {
             System.Xml.XmlWriterSettings oXmlWriterSettings = new System.Xml.XmlWriterSettings();
             oXmlWriterSettings.Indent = true;
             oXmlWriterSettings.NewLineOnAttributes = true;
+            // i caratteri non ammessi in XML (come i codici di controllo) vanno scritti come &#x..;
+            oXmlWriterSettings.CheckCharacters = false;
             
             // This overwrites the file loaded at startup with the whole list, in display order,
             // under one <Appunti> root.
-            System.Xml.XmlWriter xmlWriter = System.Xml.XmlWriter.Create(sPercorso + "\\" + sFileAppunti, oXmlWriterSettings);
-            xmlWriter.WriteStartDocument();
+            using (System.Xml.XmlWriter xmlWriter = System.Xml.XmlWriter.Create(sPercorso + "\\" + sFileAppunti, oXmlWriterSettings)) {
+                xmlWriter.WriteStartDocument();
 
-            xmlWriter.WriteStartElement("Appunti");
-            foreach (string s in oList) {
-                xmlWriter.WriteElementString("Stringa", s);
+                xmlWriter.WriteStartElement("Appunti");
+                foreach (string s in oList) {
+                    xmlWriter.WriteElementString("Stringa", s);
+                }
+
+                xmlWriter.WriteEndElement();
+                xmlWriter.WriteEndDocument();
+                xmlWriter.Flush();
+                xmlWriter.Close();
             }
-
-            xmlWriter.WriteEndElement();
-            xmlWriter.WriteEndDocument();
-            xmlWriter.Flush();
-            xmlWriter.Close();
         }
         else {
             MessageBox.Show("Il file non è stato trovato!");
-            // si prova a crearlo
+            // si prova a crearlo, e poi si salva
             DirectoryInfo di = System.IO.Directory.CreateDirectory(sPercorso);
+            SalvaLista();
         }
     }
 
@@ -359,24 +373,27 @@ namespace Fast_Edit {
             System.Xml.XmlWriterSettings oXmlWriterSettings = new System.Xml.XmlWriterSettings();
             oXmlWriterSettings.Indent = true;
             oXmlWriterSettings.NewLineOnAttributes = true;
+            oXmlWriterSettings.CheckCharacters = false;
 
-            System.Xml.XmlWriter xmlWriter = System.Xml.XmlWriter.Create(sPercorso + "\\" + sFileAppunti, oXmlWriterSettings);
-            xmlWriter.WriteStartDocument();
+            using (System.Xml.XmlWriter xmlWriter = System.Xml.XmlWriter.Create(sPercorso + "\\" + sFileAppunti, oXmlWriterSettings)) {
+                xmlWriter.WriteStartDocument();
 
-            xmlWriter.WriteStartElement("Appunti");
-            foreach (string s in oList) {
-                xmlWriter.WriteElementString("Stringa", s);
+                xmlWriter.WriteStartElement("Appunti");
+                foreach (string s in oList) {
+                    xmlWriter.WriteElementString("Stringa", s);
+                }
+
+                xmlWriter.WriteEndElement();
+                xmlWriter.WriteEndDocument();
+                xmlWriter.Flush();
+                xmlWriter.Close();
             }
-
-            xmlWriter.WriteEndElement();
-            xmlWriter.WriteEndDocument();
-            xmlWriter.Flush();
-            xmlWriter.Close();
         }
         else {
             MessageBox.Show("Il file non è stato trovato!");
-            // si prova a crearlo
+            // si prova a crearlo, e poi si salva
             DirectoryInfo di = System.IO.Directory.CreateDirectory(sPercorso);
+            SalvaLista(sPercorso, sFileAppunti);
         }
 
     }
@@ -385,6 +402,7 @@ namespace Fast_Edit {
     private void modificaToolStripMenuItem_Click(object sender, EventArgs e) {
         // contesto aperta da FrmModificaTesto...
         int iTEMP = iLineaAttiva;
+        if (iTEMP >= oList.Count) return;
         // ss is public so FrmModificaTesto can read and replace it; whatever it holds after the
         // modal dialog closes goes back into the same row.
         ss = oList[iTEMP];
@@ -454,7 +472,7 @@ namespace Fast_Edit {
             Ridisegna();
         }
         else {
-            if (iLineaAttiva < 0) return;
+            if (iLineaAttiva < 0 || iLineaAttiva >= oList.Count) return;
             oList.RemoveAt(iLineaAttiva);
             SalvaLista();
             Ridisegna();
@@ -462,7 +480,7 @@ namespace Fast_Edit {
     }
 
     private void spostaSUToolStripMenuItem_Click(object sender, EventArgs e) {
-        if (iLineaAttiva > 0) {
+        if (iLineaAttiva > 0 && iLineaAttiva < oList.Count) {
             string sTemp =  oList[iLineaAttiva];
             oList.RemoveAt(iLineaAttiva);
             oList.Insert(iLineaAttiva - 1, sTemp);
@@ -495,6 +513,11 @@ namespace Fast_Edit {
 
     private void timer2_Tick(object sender, EventArgs e) {
         timer2.Stop();
+              // sotto l'ultima riga non c'è testo da mostrare
+              if (iLineaAttiva >= oList.Count) {
+                  bTipAttivo = false;
+                  return;
+              }
               FrmTip frm = new FrmTip();
               // The tip shows the active row split into its parts; ShowDialog blocks until the tip
               // closes, and the flag is cleared only then.

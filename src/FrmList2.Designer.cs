@@ -17,6 +17,7 @@ namespace Fast_Edit
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip();
             this.eliminaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.salvaConNomeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();

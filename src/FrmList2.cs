@@ -83,7 +83,8 @@ namespace Fast_Edit
             bufferingMode = 2;
             context = BufferedGraphicsManager.Current;
             context.MaximumBuffer = new Size(this.Width + 1, this.Height + 1);
-            grafx = context.Allocate(this.CreateGraphics(), new Rectangle(0, 0, this.Width, this.Height));
+            using (Graphics oGraphics = this.CreateGraphics())
+                grafx = context.Allocate(oGraphics, new Rectangle(0, 0, this.Width, this.Height));
             DrawToBuffer(grafx.Graphics);
         }
 
@@ -125,10 +126,10 @@ namespace Fast_Edit
 
             if (e.X > this.Width - 24 && e.X < this.Width - 8)
             {
-                if (!bTipAttivo)
+                if (!bTipAttivo && iLineaAttiva < oList.Count)
                 {
                     bTipAttivo = true;
-                    ToolTip oTipToTip = new ToolTip();
+                    ToolTip oTipToTip = new ToolTip(this.components);
                     oTipToTip.InitialDelay = 50;
                     oTipToTip.AutoPopDelay = 4000;
                     // Mono apre il tip sotto il puntatore, che lo chiude subito: va appena più in basso
@@ -140,13 +141,14 @@ namespace Fast_Edit
 
         /// <summary>
         /// Copies the highlighted entry back to the clipboard. iLineaAttiva comes from the last
-        /// mouse move, so below the last row it can point past the end of the list.
+        /// mouse move; in an empty list it points past the end and the click does nothing.
         /// </summary>
         private void FrmList_MouseClick(object sender, MouseEventArgs e)
         {
             switch (e.Button)
             {
                 case MouseButtons.Left:
+                    if (iLineaAttiva >= oList.Count) break;
                     string sTesto = oList[iLineaAttiva];
                     Clipboard.SetText(sTesto);
                     Close();
@@ -189,7 +191,8 @@ namespace Fast_Edit
                 grafx = null;
             }
 
-            grafx = context.Allocate(this.CreateGraphics(), new Rectangle(0, 0, this.Width, this.Height));
+            using (Graphics oGraphics = this.CreateGraphics())
+                grafx = context.Allocate(oGraphics, new Rectangle(0, 0, this.Width, this.Height));
             DrawToBuffer(grafx.Graphics);
             this.Refresh();
         }
@@ -206,18 +209,23 @@ namespace Fast_Edit
             int iDistanzaDall_Alto = 0;
             foreach (string s in oList)
             {
-                g.DrawString(oFast_Text.EstraiFinoA(s, "\n"), new Font("Verdana", 10, System.Drawing.FontStyle.Regular), Brushes.Black, 10, 2 + iDistanzaDall_Alto);
+                using (Font oFont = new Font("Verdana", 10, System.Drawing.FontStyle.Regular))
+                    g.DrawString(oFast_Text.EstraiFinoA(s, "\n"), oFont, Brushes.Black, 10, 2 + iDistanzaDall_Alto);
 
                 if (s.Contains("\n"))
                 {
                     g.FillEllipse(Brushes.LightGray, Width - 24, 2 + iDistanzaDall_Alto, 16, 16);
-                    g.DrawLine(new Pen(Brushes.Black,2), Width - 16, 6 + iDistanzaDall_Alto, Width - 16, 14 + iDistanzaDall_Alto);
-                    g.DrawLine(new Pen(Brushes.Black,2), Width - 20, 10 + iDistanzaDall_Alto, Width - 12, 10 + iDistanzaDall_Alto);
+                    using (Pen oPen = new Pen(Brushes.Black, 2))
+                    {
+                        g.DrawLine(oPen, Width - 16, 6 + iDistanzaDall_Alto, Width - 16, 14 + iDistanzaDall_Alto);
+                        g.DrawLine(oPen, Width - 20, 10 + iDistanzaDall_Alto, Width - 12, 10 + iDistanzaDall_Alto);
+                    }
                     
 
                 }
 
-                grafx.Graphics.DrawLine(new Pen(Brushes.DarkOrange)  , 5, 20 + iDistanzaDall_Alto, Width -8 , 20 + iDistanzaDall_Alto);
+                using (Pen oPen = new Pen(Brushes.DarkOrange))
+                    grafx.Graphics.DrawLine(oPen, 5, 20 + iDistanzaDall_Alto, Width -8 , 20 + iDistanzaDall_Alto);
                 iDistanzaDall_Alto += 20;
             }
         }
@@ -238,7 +246,8 @@ namespace Fast_Edit
             DrawToBuffer(grafx.Graphics);
 
             if (bufferingMode == 2)
-                grafx.Render(Graphics.FromHwnd(this.Handle));
+                using (Graphics oGraphics = Graphics.FromHwnd(this.Handle))
+                    grafx.Render(oGraphics);
             else
                 this.Refresh();
         }
@@ -247,8 +256,7 @@ namespace Fast_Edit
         #region Salva Lista
 
         /// <summary>
-        /// Overwrites the list file. If the folder is missing it is created but nothing is saved
-        /// during this call.
+        /// Overwrites the list file. If the folder is missing it is created, then the list is saved.
         /// </summary>
         private void SalvaLista()
         {
@@ -257,25 +265,28 @@ namespace Fast_Edit
                 XmlWriterSettings oSettings = new XmlWriterSettings();
                 oSettings.Indent = true;
                 oSettings.NewLineOnAttributes = true;
-                XmlWriter oXmlWriter = XmlWriter.Create(sPercorso + "\\" + sFileAppunti, oSettings);
-
-                oXmlWriter.WriteStartDocument();
-                oXmlWriter.WriteStartElement("Appunti");
-                foreach (string s in oList)
+                // i caratteri non ammessi in XML (come i codici di controllo) vanno scritti come &#x..;
+                oSettings.CheckCharacters = false;
+                using (XmlWriter oXmlWriter = XmlWriter.Create(sPercorso + "\\" + sFileAppunti, oSettings))
                 {
-                    oXmlWriter.WriteElementString("Stringa", s);
+                    oXmlWriter.WriteStartDocument();
+                    oXmlWriter.WriteStartElement("Appunti");
+                    foreach (string s in oList)
+                    {
+                        oXmlWriter.WriteElementString("Stringa", s);
+                    }
+                    oXmlWriter.WriteEndElement();
+                    oXmlWriter.WriteEndDocument();
+                    oXmlWriter.Flush();
+                    oXmlWriter.Close();
                 }
-                oXmlWriter.WriteEndElement();
-                oXmlWriter.WriteEndDocument();
-                oXmlWriter.Flush();
-                oXmlWriter.Close();
 
             }
             else
             {
                 MessageBox.Show("Il file non è stato trovato!");
                 DirectoryInfo di = Directory.CreateDirectory(sPercorso);
-
+                SalvaLista();
             }
 
         }
@@ -287,24 +298,27 @@ namespace Fast_Edit
                 XmlWriterSettings oSettings = new XmlWriterSettings();
                 oSettings.Indent = true;
                 oSettings.NewLineOnAttributes = true;
-                XmlWriter oXmlWriter = XmlWriter.Create(sPercorso + "\\" + sFileAppunti, oSettings);
-
-                oXmlWriter.WriteStartDocument();
-                oXmlWriter.WriteStartElement("Appunti");
-                foreach (string s in oList)
+                oSettings.CheckCharacters = false;
+                using (XmlWriter oXmlWriter = XmlWriter.Create(sPercorso + "\\" + sFileAppunti, oSettings))
                 {
-                    oXmlWriter.WriteElementString("Stringa", s);
+                    oXmlWriter.WriteStartDocument();
+                    oXmlWriter.WriteStartElement("Appunti");
+                    foreach (string s in oList)
+                    {
+                        oXmlWriter.WriteElementString("Stringa", s);
+                    }
+                    oXmlWriter.WriteEndElement();
+                    oXmlWriter.WriteEndDocument();
+                    oXmlWriter.Flush();
+                    oXmlWriter.Close();
                 }
-                oXmlWriter.WriteEndElement();
-                oXmlWriter.WriteEndDocument();
-                oXmlWriter.Flush();
-                oXmlWriter.Close();
 
             }
             else
             {
                 MessageBox.Show("Il file non è stato trovato!");
                 DirectoryInfo di = Directory.CreateDirectory(sPercorso);
+                SalvaLista(sPercorso, sFileAppunti);
             }
 
         }
@@ -341,7 +355,7 @@ namespace Fast_Edit
             }
             else
             {
-                if (iLineaAttiva < 0)
+                if (iLineaAttiva < 0 || iLineaAttiva >= oList.Count)
                 {
                 }
                 else

@@ -113,7 +113,8 @@ namespace Fast_Edit
         //================================================================================================
         private void timer1_Tick(object sender, EventArgs e)
         {
-            //Alla fine si chiude
+            //Alla fine si chiude, e il timer non gira più
+            timer1.Stop();
             this.Close();
         }
         //================================================================================================
@@ -123,7 +124,8 @@ namespace Fast_Edit
             // paint and none is kept.
             oFast_Draw = new Fast_Draw(e.Graphics);
 
-            oFast_Draw.DrawTxtList(oList, Brushes.Black, new System.Drawing.Font("Verdana", 10, FontStyle.Regular), iOffsetTestoX, iOffsetTestoY);
+            using (Font oFont = new System.Drawing.Font("Verdana", 10, FontStyle.Regular))
+                oFast_Draw.DrawTxtList(oList, Brushes.Black, oFont, iOffsetTestoX, iOffsetTestoY);
         }
 
     }

@@ -42,6 +42,8 @@ namespace Fast_Edit.Tests
             FrmList1 oLista = Aiuto.Apri(new FrmList1());
             Assert.Equal(3 * 20 - 20 + 22, oLista.ClientSize.Height);
             Aiuto.Attendi(2700);
+            // sotto l'ultima riga il clic non fa nulla
+            Clicca(oLista, 61);
             Assert.True(oLista.Visible);
             Clicca(oLista, 47);
             Assert.Equal("tre", Clipboard.GetText());
@@ -113,6 +115,10 @@ namespace Fast_Edit.Tests
             Aiuto.Clic(oLista, "incollaToolStripMenuItem");
             Assert.Equal(new List<string> { "uno", "nuovo", "due", "fine" }, Aiuto.LeggiLista(sCartella));
             Assert.Equal(4 * 20 - 20 + 22, oLista.Height);
+            // un codice di controllo non ferma il salvataggio
+            Clipboard.SetText("a\u0001b");
+            Aiuto.Scorciatoia(oLista, Keys.Control | Keys.V);
+            Assert.Equal(new List<string> { "uno", "nuovo", "due", "a\u0001b", "fine" }, Aiuto.LeggiLista(sCartella));
         }
 
         [Fact]
@@ -209,7 +215,9 @@ namespace Fast_Edit.Tests
             ((Button)Aiuto.Campo(oMain, "button2")).PerformClick();
             Aiuto.Attendi(500);
             Assert.False(oMain.IsDisposed);
-            Assert.Empty(Aiuto.Righe(Application.OpenForms.OfType<FrmList2>().Single(f => f.Visible)));
+            FrmList2 oVuota = Application.OpenForms.OfType<FrmList2>().Single(f => f.Visible);
+            Assert.Empty(Aiuto.Righe(oVuota));
+            Aiuto.Mouse(oVuota, "MouseClick", 100, 1, MouseButtons.Left);
 
             Aiuto.ApriFormMain(sCartella);
             string[] aRighe = Enumerable.Range(1, 15).Select(i => "r" + i).ToArray();
