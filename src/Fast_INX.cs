@@ -10,7 +10,7 @@ namespace Fast_Edit
     /// </summary>
     class Fast_INX
     {
-        private Fast_Text oFast_STR = new Fast_Text();
+        private Fast_Text oFast_Text = new Fast_Text();
         //STILI
         public string stileTitoloCapitolo = "";
         public string stileParagrafo = "";
@@ -166,19 +166,19 @@ namespace Fast_Edit
                 sProp_C_Close = "";
                 sTestoFS = "";
 
-                XmlAttributeCollection xAttuributes = xnode.Attributes;
+                XmlAttributeCollection xAttributes = xnode.Attributes;
 
                 //Ciclo Attributi 
-                for (int i1 = 0; i1 < xAttuributes.Count; i1++)
+                for (int i1 = 0; i1 < xAttributes.Count; i1++)
                 {
-                    switch (xAttuributes[i1].Name)
+                    switch (xAttributes[i1].Name)
                     {
                         case "prst":
-                            sProprieta = xAttuributes[i1].Value;
+                            sProprieta = xAttributes[i1].Value;
                             break;
                         case "undr":
                             //Sottolineato
-                            switch (xAttuributes[i1].Value)
+                            switch (xAttributes[i1].Value)
                             {
                                 case "b_t":
 
@@ -195,7 +195,7 @@ namespace Fast_Edit
                             break;
                         case "ptfs":
                             //Grassetto
-                            switch (xAttuributes[i1].Value)
+                            switch (xAttributes[i1].Value)
                             {
                                 case "c_Bold":
 
@@ -221,7 +221,7 @@ namespace Fast_Edit
                             }
                             break;
                         case "paln":
-                            switch (xAttuributes[i1].Value)
+                            switch (xAttributes[i1].Value)
                             {
                                 case "e_left":
 
@@ -255,7 +255,7 @@ namespace Fast_Edit
                             break;
                         case "inbl":
 
-                            switch (xAttuributes[i1].Value)
+                            switch (xAttributes[i1].Value)
                             {
                                 case "U_0":
 
@@ -269,7 +269,7 @@ namespace Fast_Edit
 
                             break;
                         case "posm":
-                            switch (xAttuributes[i1].Value)
+                            switch (xAttributes[i1].Value)
                             {
                                 case "e_spsc":
                                     //Blasonature SUP
@@ -298,7 +298,7 @@ namespace Fast_Edit
                 // here.
                 sTesto += xnode.FirstChild.InnerXml;
 
-                sTesto = oFast_STR.RimuoviPrimiXCh(sTesto,2);
+                sTesto = oFast_Text.RimuoviPrimiXCh(sTesto,2);
                 // Breaks become <br> before ConvertiTXTinHTML, which leaves < and > alone, so the
                 // tag survives.
                 sTesto = sTesto.Replace(InvioINX, "<br>");
@@ -337,18 +337,18 @@ namespace Fast_Edit
 
             foreach (XmlNode xnode1 in nStile)
             {
-                XmlAttributeCollection xAttuributes = xnode1.Attributes;
+                XmlAttributeCollection xAttributes = xnode1.Attributes;
                 //Ciclo Attributi nome
-                for (int i1 = 0; i1 < xAttuributes.Count; i1++)
+                for (int i1 = 0; i1 < xAttributes.Count; i1++)
                 {
-                    if (xAttuributes[i1].Name == "pnam")
+                    if (xAttributes[i1].Name == "pnam")
                     {
-                        sNome = xAttuributes[i1].Value;
+                        sNome = xAttributes[i1].Value;
                     }
 
-                    if (xAttuributes[i1].Name == "Self")
+                    if (xAttributes[i1].Name == "Self")
                     {      
-                        sDescrizionesNomeStile = xAttuributes[i1].Value;
+                        sDescrizionesNomeStile = xAttributes[i1].Value;
                     }
                 }
                 // Add throws on a repeated name, including a node without pnam that reuses the

@@ -11,7 +11,7 @@ namespace Fast_Edit
     /// </summary>
     class Fast_STR2
     {
-        private Fast_Text oFast_STR = new Fast_Text();
+        private Fast_Text oFast_Text = new Fast_Text();
 
 
 
@@ -58,7 +58,7 @@ namespace Fast_Edit
                 // Only plain spaces are stripped; tabs and other whitespace stay.
                 while(sStringa.StartsWith(" "))
 	            {
-                    sStringa = oFast_STR.RimuoviPrimoCh(sStringa);
+                    sStringa = oFast_Text.RimuoviPrimoCh(sStringa);
 	            }
 
                 nLista.Add(sStringa);
@@ -76,7 +76,7 @@ namespace Fast_Edit
                 sStringa = str;
                 while(sStringa.EndsWith(" "))
 	            {
-                    sStringa = oFast_STR.RimuoviUltimoCh(sStringa);
+                    sStringa = oFast_Text.RimuoviUltimoCh(sStringa);
 	            }
 
                 nLista.Add(sStringa);
@@ -95,7 +95,7 @@ namespace Fast_Edit
 
                 // Lines without the delimiter are kept as they are.
                 if (sStringa.Contains(Delimitatore))
-                    sStringa = oFast_STR.EstraiDopoA(sStringa, Delimitatore);
+                    sStringa = oFast_Text.EstraiDopoA(sStringa, Delimitatore);
 
                 nLista.Add(sStringa);
             }
@@ -112,7 +112,7 @@ namespace Fast_Edit
                 sStringa = str;
 
                 if (sStringa.Contains(Delimitatore))
-                    sStringa = oFast_STR.EstraiFinoA(sStringa, Delimitatore);
+                    sStringa = oFast_Text.EstraiFinoA(sStringa, Delimitatore);
 
                 nLista.Add(sStringa);
             }
@@ -142,7 +142,7 @@ namespace Fast_Edit
             // returns for "+" and a tab. The third line becomes "3" + prefix + "\t" + text.
             if (Prefisso.Contains(@"\1+"))
             {
-                Prefisso = oFast_STR.EstraiDopoA(Prefisso, "+");
+                Prefisso = oFast_Text.EstraiDopoA(Prefisso, "+");
                 bConNumero = true;
             }
 
@@ -188,7 +188,7 @@ namespace Fast_Edit
                 if (stringa.Contains(@"\1+"))
                 {
                     // Each copy gets its own 1-based counter in place of \1+.
-                    nLista.Add(oFast_STR.SostituisciAconB(stringa, @"\1+", iContatore.ToString()));
+                    nLista.Add(oFast_Text.SostituisciAconB(stringa, @"\1+", iContatore.ToString()));
                     iContatore++;
                 }
                 else

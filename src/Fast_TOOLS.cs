@@ -4,7 +4,7 @@ namespace Fast_Edit {
 
     internal class Fast_TOOLS {
 
-        private Fast_Text oFast_STR = new Fast_Text();
+        private Fast_Text oFast_Text = new Fast_Text();
 
         public Fast_TOOLS() {
         }
@@ -131,7 +131,7 @@ namespace Fast_Edit {
                     listView.Items.Add(sFile);
                 }
                 else {
-                    if (sFile.EndsWith(oFast_STR.RimuoviPrimoCh(TipoFile))) listView.Items.Add(sFile);
+                    if (sFile.EndsWith(oFast_Text.RimuoviPrimoCh(TipoFile))) listView.Items.Add(sFile);
                 }
             }
         }

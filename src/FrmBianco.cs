@@ -11,7 +11,7 @@ namespace Fast_Edit
         private string sPercorso = ((FormMain)Application.OpenForms[0]).sPathDate;
         private string sFileAppunti = "AppuntiUtility2.xml";
         private XmlDocument oXmlDocument;
-        Fast_Text oFast_STR = new Fast_Text();
+        Fast_Text oFast_Text = new Fast_Text();
 
         #endregion
 
