@@ -37,7 +37,7 @@ namespace Fast_Edit
         {
             //Gestione caratteri Speciali che fanno casino ---------------
             str = str.Replace("\r\n", "\n");
-            str = str.Replace('\n', Convert.ToChar(8233));
+            str = str.Replace("\n", InvioINX);
             //sostituisco la e commerciale
             str = str.Replace("&", "&amp;");//&amp;
             //sostituisco il > e il <
@@ -292,11 +292,9 @@ namespace Fast_Edit
                     }
                 }
 
-                string sTesto = "";
-
                 // Each node must have a child; a node without one makes FirstChild null and throws
                 // here.
-                sTesto += xnode.FirstChild.InnerXml;
+                string sTesto = xnode.FirstChild.InnerXml;
 
                 sTesto = oFast_Text.RimuoviPrimiXCh(sTesto,2);
                 // Breaks become <br> before ConvertiTXTinHTML, which leaves < and > alone, so the
