@@ -20,7 +20,6 @@ namespace Fast_Edit
         public Fast_Draw(Graphics _Graphics)
         {
             oGraphics = _Graphics;
-            oGraphics = _Graphics;
         }
         public void DrawCircle(Pen oPen, float dX, float dY, float dDiametro)
         {

@@ -314,7 +314,6 @@ namespace Fast_Edit
                     sTesto = sTesto.Replace("È", "&Egrave;");
                     sTesto = sTesto.Replace("è", "&egrave;");
                     sTesto = sTesto.Replace("ò", "&ograve;");
-                    sTesto = sTesto.Replace("è", "&egrave;");
                     sTesto = sTesto.Replace("°", "&deg;");
 
                     sw.Write(sTesto);
@@ -341,10 +340,7 @@ namespace Fast_Edit
                 FileInfo[] fInformazioni = di.GetFiles(TipoFile);
                 foreach (FileInfo fFile in fInformazioni)
                 {
-
-                    string Nome = fFile.Name;
-
-                    oElencoFiles.Add(Nome);
+                    oElencoFiles.Add(fFile.Name);
                 }
                 return oElencoFiles;
             }
@@ -369,8 +365,7 @@ namespace Fast_Edit
                 FileInfo[] fInformazioni = di.GetFiles(TipoFile);
                 foreach (FileInfo fFile in fInformazioni)
                 {
-                    string Nome = fFile.Name;
-                    listView.Items.Add(Nome);
+                    listView.Items.Add(fFile.Name);
                 }
             }
             else listView.Items.Add(" Attenzione! la cartella selezionata non esiste!");
@@ -550,9 +545,8 @@ namespace Fast_Edit
         /// exactly and case-sensitively. For "C:\A\B" the drive is matched as "C:" plus "\\".
         /// Deeper levels are matched only when AddDirectories has already filled them.
         /// </summary>
-        public void EspanditreeView(System.Windows.Forms.TreeView _treeView, string _sPercorso)
+        public void EspanditreeView(System.Windows.Forms.TreeView _treeView, string sPercorso)
         {
-            string sPercorso = _sPercorso;
             string[] aCartelleDiaPercorso = sPercorso.Split('\\');
             _treeView.CollapseAll();
             int iNodiPrincipaliDaTrovare = _treeView.Nodes.Count;

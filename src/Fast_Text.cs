@@ -222,12 +222,10 @@ namespace Fast_Edit
         //Funzione per estrapolare la stringa in ingresso tra "A" e "B" compresi, cioè della stringa non restituisce il testo che è di formattazione
         public string EstraiTraAeB(string str, string str_A, string str_B)
         {
-            int i1 = 0;
-            int i2 = 0;
-            i1 = str.IndexOf(str_A);
+            int i1 = str.IndexOf(str_A);
             // If str_A is absent the whole string is returned.
             string s = i1 >= 0 ? str.Substring(i1 + str_A.Length) : str;
-            i2 = s.IndexOf(str_B) + i1 + str_A.Length;
+            int i2 = s.IndexOf(str_B) + i1 + str_A.Length;
             if (i1 >= 0 && s.IndexOf(str_B) >= 0)
             {
                 // The length reduces to i2 - (i1 + str_A.Length), the text strictly between the
@@ -326,7 +324,7 @@ namespace Fast_Edit
             while (i1 > 0)
             {
                 i1--;
-                c1 = (str.Substring(i1, 1))[0];
+                c1 = str[i1];
                 // The stop character itself is not included in the result.
                 if (c1 == ch)
                 {

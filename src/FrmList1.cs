@@ -56,7 +56,6 @@ namespace Fast_Edit {
         try {
             oXmlDocument.XmlResolver = null;
             oXmlDocument.Load(sPercorso + "\\" + sFileAppunti);
-            System.Xml.XmlNodeList xmlFolders = oXmlDocument.GetElementsByTagName("Stringa");
             foreach (System.Xml.XmlElement oElement in oXmlDocument.GetElementsByTagName("Stringa")) {
                 oList.Add(oElement.InnerText);
             }
@@ -185,8 +184,7 @@ namespace Fast_Edit {
             // the clipboard after each click and the form stays open.
             if (iLineaAttiva >= oList.Count) break;
             if ((!bCTRL) && (!bSHIFT)) {
-            string ssc =  sStringaPIU + oList[iLineaAttiva];
-            System.Windows.Forms.Clipboard.SetText(ssc);
+            System.Windows.Forms.Clipboard.SetText(sStringaPIU + oList[iLineaAttiva]);
                 Close();
             }
             else {
@@ -212,7 +210,6 @@ namespace Fast_Edit {
     {
        // The Ctrl+Up/Down/V/Delete branches are empty because those keys are the ShortcutKeys of
        // the context menu items, which handle them.
-       int iLineaMODIFCA = iLineaAttiva;
        if (e.KeyCode == Keys.ShiftKey) {
         bSHIFT = true;
         this.Cursor = System.Windows.Forms.Cursors.UpArrow;
@@ -363,7 +360,7 @@ namespace Fast_Edit {
         else {
             MessageBox.Show("Il file non è stato trovato!");
             // si prova a crearlo, e poi si salva
-            DirectoryInfo di = System.IO.Directory.CreateDirectory(sPercorso);
+            System.IO.Directory.CreateDirectory(sPercorso);
             SalvaLista();
         }
     }
@@ -392,7 +389,7 @@ namespace Fast_Edit {
         else {
             MessageBox.Show("Il file non è stato trovato!");
             // si prova a crearlo, e poi si salva
-            DirectoryInfo di = System.IO.Directory.CreateDirectory(sPercorso);
+            System.IO.Directory.CreateDirectory(sPercorso);
             SalvaLista(sPercorso, sFileAppunti);
         }
 

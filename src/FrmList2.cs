@@ -47,8 +47,6 @@ namespace Fast_Edit
                 // as a DTD.
                 oXmlDocument.XmlResolver = null;
                 oXmlDocument.Load(sPercorso + "\\" + sFileAppunti);
-                XmlNodeList elemList = oXmlDocument.GetElementsByTagName("Stringa");
-
                 foreach (XmlElement ele in oXmlDocument.GetElementsByTagName("Stringa"))
                 {
                     oList.Add(ele.InnerText);
@@ -149,8 +147,7 @@ namespace Fast_Edit
             {
                 case MouseButtons.Left:
                     if (iLineaAttiva >= oList.Count) break;
-                    string sTesto = oList[iLineaAttiva];
-                    Clipboard.SetText(sTesto);
+                    Clipboard.SetText(oList[iLineaAttiva]);
                     Close();
                     break;
                 case MouseButtons.Right:
@@ -285,7 +282,7 @@ namespace Fast_Edit
             else
             {
                 MessageBox.Show("Il file non è stato trovato!");
-                DirectoryInfo di = Directory.CreateDirectory(sPercorso);
+                Directory.CreateDirectory(sPercorso);
                 SalvaLista();
             }
 
@@ -317,7 +314,7 @@ namespace Fast_Edit
             else
             {
                 MessageBox.Show("Il file non è stato trovato!");
-                DirectoryInfo di = Directory.CreateDirectory(sPercorso);
+                Directory.CreateDirectory(sPercorso);
                 SalvaLista(sPercorso, sFileAppunti);
             }
 
