@@ -156,7 +156,6 @@ namespace Fast_Edit
             string sProp_C = "";
             string sProp_C_Close = "";
             string sTestoFinale = "";
-            string sTestoFS = "";
             string sProprieta = "";
 
             foreach (XmlNode xnode in nTesto)
@@ -164,7 +163,6 @@ namespace Fast_Edit
                 sProp_P = "";
                 sProp_C = "";
                 sProp_C_Close = "";
-                sTestoFS = "";
 
                 XmlAttributeCollection xAttributes = xnode.Attributes;
 
