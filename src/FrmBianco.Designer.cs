@@ -54,7 +54,7 @@ namespace Fast_Edit
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "Form2";
             this.TopMost = true;
-            this.MouseLeave += new System.EventHandler(this.Form2_MouseLeave);
+            this.MouseLeave += new System.EventHandler(this.FrmBianco_MouseLeave);
             this.ResumeLayout(false);
         }
 

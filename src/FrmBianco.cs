@@ -62,7 +62,7 @@ namespace Fast_Edit
         /// only if the cursor is really outside its bounds. The bottom edge is pulled in by 5
         /// pixels, so leaving through the lower border also closes it.
         /// </summary>
-        private void Form2_MouseLeave(object sender, EventArgs e)
+        private void FrmBianco_MouseLeave(object sender, EventArgs e)
         {
             int iX = Cursor.Position.X;
             int iY = Cursor.Position.Y;

@@ -28,7 +28,7 @@ namespace Fast_Edit {
 
         string sPathProgram = "";
 
-        public string      ss;         // per passare il nuovo valore a FrmModificaTesto
+        public string      sTestoModifica; // per passare il nuovo valore a FrmModificaTesto
         string             sPercorso = "";
         string             sFileAppunti = "";
         string             sStringaPIU = "";
@@ -398,15 +398,15 @@ namespace Fast_Edit {
 // MENU CONTEXTUAL =======================================
     private void modificaToolStripMenuItem_Click(object sender, EventArgs e) {
         // contesto aperta da FrmModificaTesto...
-        int iTEMP = iLineaAttiva;
-        if (iTEMP >= oList.Count) return;
-        // ss is public so FrmModificaTesto can read and replace it; whatever it holds after the
-        // modal dialog closes goes back into the same row.
-        ss = oList[iTEMP];
+        int iRiga = iLineaAttiva;
+        if (iRiga >= oList.Count) return;
+        // sTestoModifica is public so FrmModificaTesto can read and replace it; whatever it holds
+        // after the modal dialog closes goes back into the same row.
+        sTestoModifica = oList[iRiga];
         FrmModificaTesto frm = new FrmModificaTesto();
         frm.ShowDialog();        
-        oList.RemoveAt(iTEMP);
-        oList.Insert(iTEMP, ss);
+        oList.RemoveAt(iRiga);
+        oList.Insert(iRiga, sTestoModifica);
 
         SalvaLista();
         

@@ -127,11 +127,11 @@ namespace Fast_Edit
                 if (!bTipAttivo && iLineaAttiva < oList.Count)
                 {
                     bTipAttivo = true;
-                    ToolTip oTipToTip = new ToolTip(this.components);
-                    oTipToTip.InitialDelay = 50;
-                    oTipToTip.AutoPopDelay = 4000;
+                    ToolTip oToolTip = new ToolTip(this.components);
+                    oToolTip.InitialDelay = 50;
+                    oToolTip.AutoPopDelay = 4000;
                     // Mono apre il tip sotto il puntatore, che lo chiude subito: va appena più in basso
-                    oTipToTip.Show(oList[iLineaAttiva], this, e.X, e.Y + 20, oTipToTip.AutoPopDelay);
+                    oToolTip.Show(oList[iLineaAttiva], this, e.X, e.Y + 20, oToolTip.AutoPopDelay);
                 }
             }
             else bTipAttivo = false;
@@ -327,12 +327,12 @@ namespace Fast_Edit
         /// </summary>
         private void salvaConNomeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            SaveFileDialog ofd = new SaveFileDialog();
-            ofd.InitialDirectory = sPercorso;
-            ofd.Filter = "Files XML (*.xml)|*.xml";
-            if (ofd.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+            SaveFileDialog SFD = new SaveFileDialog();
+            SFD.InitialDirectory = sPercorso;
+            SFD.Filter = "Files XML (*.xml)|*.xml";
+            if (SFD.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
             {
-                SalvaLista(oFast_Text.EstraiPach_NomeFile(ofd.FileName)[0], oFast_Text.EstraiPach_NomeFile(ofd.FileName)[1]);
+                SalvaLista(oFast_Text.EstraiPach_NomeFile(SFD.FileName)[0], oFast_Text.EstraiPach_NomeFile(SFD.FileName)[1]);
                 Close();
             }
         }

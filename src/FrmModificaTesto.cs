@@ -18,7 +18,8 @@ namespace Fast_Edit
         }
 
         /// <summary>
-        /// Takes the text to edit from the open FrmList1 (its ss) and opens at the pointer.
+        /// Takes the text to edit from the open FrmList1 (its sTestoModifica) and opens at the
+        /// pointer.
         /// </summary>
         private void FrmModificaTesto_Load(object sender, EventArgs e)
         {
@@ -26,14 +27,14 @@ namespace Fast_Edit
             {
                 if (oForm is FrmList1) oFrmList1 = (FrmList1)oForm;
             }
-            textBox1.Text = oFrmList1.ss;
+            textBox1.Text = oFrmList1.sTestoModifica;
             this.Location = new Point(Cursor.Position.X - 10, Cursor.Position.Y - 10);
         }
 
         // OK: il nuovo valore torna a FrmList1
         private void button1_Click(object sender, EventArgs e)
         {
-            oFrmList1.ss = textBox1.Text;
+            oFrmList1.sTestoModifica = textBox1.Text;
             Close();
         }
 

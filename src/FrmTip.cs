@@ -54,7 +54,7 @@ namespace Fast_Edit
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
+            this.BackColor = System.Drawing.Color.FromArgb(255, 255, 192);
             this.ClientSize = new System.Drawing.Size(571, 287);
             this.ControlBox = false;
             this.Cursor = System.Windows.Forms.Cursors.Arrow;
