@@ -545,9 +545,9 @@ namespace Fast_Edit
         /// exactly and case-sensitively. For "C:\A\B" the drive is matched as "C:" plus "\\".
         /// Deeper levels are matched only when AddDirectories has already filled them.
         /// </summary>
-        public void EspanditreeView(System.Windows.Forms.TreeView _treeView, string sPercorso)
+        public void EspanditreeView(System.Windows.Forms.TreeView _treeView, string _sPercorso)
         {
-            string[] aCartelleDiaPercorso = sPercorso.Split('\\');
+            string[] aCartelleDiaPercorso = _sPercorso.Split('\\');
             _treeView.CollapseAll();
             int iNodiPrincipaliDaTrovare = _treeView.Nodes.Count;
             for (int y = 0; y < iNodiPrincipaliDaTrovare; y++)
